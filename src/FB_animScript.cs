@@ -32,8 +32,8 @@ public class FB_animScript : MonoBehaviour
     {
         // Both flags stay false until the first flip, so nothing moves before then.
         if (goBack)
-            transform.localPosition = Vector3.Lerp(startPos, endPos, Time.deltaTime * smooth);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, endPos, Time.deltaTime * smooth);
         else if(goForward)
-            transform.localPosition = Vector3.Lerp(endPos, startPos, Time.deltaTime * smooth);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, startPos, Time.deltaTime * smooth);
     }
 }
