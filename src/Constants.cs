@@ -21,7 +21,7 @@ public class Constants : MonoBehaviour {
 	/// Static, so it outlives a scene reload and carries the checkpoint into the next
 	/// LevelManagerScript.Start.
 	/// </summary>
-	private static Vector3 LastcheckPtr;
+	private static Vector3 LastCheckPoint;
 	public static string star_1 = "star_1";   
 	public static string star_2 = "star_2";  
 	public static string star_3 = "star_3";  
@@ -41,7 +41,7 @@ public class Constants : MonoBehaviour {
 	void Start () {
 		// Each time this component starts, the spawn resets to the level start and lives reset to
 		// 3. Keep the point equal to the one in LevelManagerScript.
-		LastcheckPtr = new Vector3(-173.08f,6.073f,0);
+		LastCheckPoint = new Vector3(-173.08f,6.073f,0);
 		LifeHearts = 3;
 		//SCORE
 		if(!PlayerPrefs.HasKey(cash)) {
@@ -91,11 +91,11 @@ public class Constants : MonoBehaviour {
 	#region STATIC_METHODS
 
 	public static Vector3 GetLastUpdatecheck() {
-		return LastcheckPtr;
+		return LastCheckPoint;
 	}
 
 	public static void SetLastUpdatecheck(Vector3 v) {
-		LastcheckPtr = v;
+		LastCheckPoint = v;
 	}
 	#endregion
 

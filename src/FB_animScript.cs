@@ -13,9 +13,9 @@ public class FB_animScript : MonoBehaviour
         goForward = false;
         // Direction flips every delayTime seconds, first at 0.1 s; later delayTime changes are
         // ignored.
-        InvokeRepeating("starting", 0.1f, delayTime);
+        InvokeRepeating("flipDirection", 0.1f, delayTime);
     }
-    void starting()
+    void flipDirection()
     {
         if (!goBack)
         {

@@ -58,7 +58,7 @@ public class LevelManagerScript : MonoBehaviour {
 		players[PlayerPrefs.GetInt(Constants.curnt_car)].SetActive(true);
 
 		heartsUpdate ();
-		check123 ();
+		activateCheckPoints ();
 	}
 	
 	// Update is called once per frame
@@ -95,7 +95,7 @@ public class LevelManagerScript : MonoBehaviour {
 	#endregion
 
 	#region ACTIVATE CHECK POINTS
-	private void check123() {
+	private void activateCheckPoints() {
 		// Only the current level's checkpoints are enabled. A level outside 0..14 enables none.
 		if(curntLevel == 0) {
 			for(int i=0;i<checkpoints1.Length;i++) {

@@ -6,10 +6,10 @@ public class WaterSplashScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Invoke("aa", 0.2f);
+		Invoke("findPlayer", 0.2f);
 	}
 	
-	void aa() {
+	void findPlayer() {
 		player = GameObject.FindGameObjectWithTag("Player").gameObject;
 	}
 	// Update is called once per frame

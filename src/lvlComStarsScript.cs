@@ -5,20 +5,20 @@ public class lvlComStarsScript : MonoBehaviour {
 	public GameObject[] starss;
 
 	void Start () {
-		Invoke("aa",0.5f);
+		Invoke("showStars",0.5f);
 	}
 
-	void aa()
+	void showStars()
 	{
 		for(int a=0;a<starss.Length;a++)
 		{
 			starss[a].SetActive(false);
 		}
 		
-		int current_lvlss=PlayerPrefs.GetInt(Constants.current_levels);
+		int current_lvl=PlayerPrefs.GetInt(Constants.current_levels);
 		// Star keys run one ahead: stored level 4 reads star_5.
-		current_lvlss=current_lvlss+1;
-		int starsnum=PlayerPrefs.GetInt("star_"+current_lvlss.ToString());
+		current_lvl=current_lvl+1;
+		int starsnum=PlayerPrefs.GetInt("star_"+current_lvl.ToString());
 
 		// Ratings outside one to three leave every star hidden.
 		if(starsnum==1)
