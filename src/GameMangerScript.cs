@@ -13,7 +13,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void LevelComplete() {
 		int curntLevel = PlayerPrefs.GetInt(Constants.current_levels);
-		PlayerPrefs.SetInt("star_" + (curntLevel + 1).ToString(), Constants.LifeHearts);
+		PlayerPrefs.SetInt("star_" + (curntLevel + 1), Constants.LifeHearts);
 		PlayerPrefs.SetInt(Constants.cash, PlayerPrefs.GetInt(Constants.cash) + Constants.Wining_Bonus[curntLevel]);
 
 		if(PlayerPrefs.GetInt(Constants.total_levels_unlocked) < curntLevel + 1) {

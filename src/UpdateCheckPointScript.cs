@@ -19,7 +19,7 @@ public class UpdateCheckPointScript : MonoBehaviour {
 			// Only the first player contact saves this checkpoint; later touches are ignored.
 			if (!once) {
 				once = true;
-				FindObjectOfType<LevelManagerScript>().UpdateCheckPoint(gameObject.transform);
+				FindObjectOfType<LevelManagerScript>().UpdateCheckPoint(transform);
 			}
 		}
 	}

@@ -10,7 +10,7 @@ public class WaterSplashScript : MonoBehaviour {
 	}
 	
 	void findPlayer() {
-		player = GameObject.FindGameObjectWithTag("Player").gameObject;
+		player = GameObject.FindGameObjectWithTag("Player");
 	}
 	// Update is called once per frame
 	void Update () {

@@ -18,7 +18,7 @@ public class lvlComStarsScript : MonoBehaviour {
 		int current_lvl=PlayerPrefs.GetInt(Constants.current_levels);
 		// Star keys run one ahead: stored level 4 reads star_5.
 		current_lvl=current_lvl+1;
-		int starsnum=PlayerPrefs.GetInt("star_"+current_lvl.ToString());
+		int starsnum=PlayerPrefs.GetInt("star_"+current_lvl);
 
 		// Ratings outside one to three leave every star hidden.
 		if(starsnum==1)

@@ -78,7 +78,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		internal readonly List<Component> components = new List<Component>();
 
 		public GameObject (string name) {
