@@ -1,4 +1,4 @@
-// The start: plays a level as the engine would, on the stand-in in stubs/: it builds the scenes as their scene files
+// Plays a level as the engine would, on the stand-in in stubs/: it builds the scenes as their scene files
 // would, plays frames and sends what physics would; the scripts compute all it prints. Args: LEVEL CAR (0 if left out)
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// A test a job, through the scripts as the example's level scene joins them, then the branches they rest on.
+// A test for each thing the scripts do, through the level scene that the example builds, then the branches they rest on.
 using System;
 using System.IO;
 using System.Linq;
